@@ -339,7 +339,7 @@ public class Library_Ctrl : MonoBehaviour
             ScrollItem.Initialize( LIBRARY.SWORD, iIndex );
      
             ScrollItem.transform.parent = m_Lib_Sword_Scroll_Grid.transform;
-            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.x, 0 );
+            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.y, 0 );
             // Assigning transform.parent keeps the world scale, so the local scale is forced back
             // to 1 to match the grid.
             ScrollItem.transform.localScale = new Vector3( 1, 1, 1 );
@@ -370,7 +370,7 @@ public class Library_Ctrl : MonoBehaviour
             
 
             ScrollItem.transform.parent = m_Lib_Jewel_Scroll_Grid.transform;
-            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.x, 0 );
+            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.y, 0 );
             ScrollItem.transform.localScale = new Vector3( 1, 1, 1 );
 
             ScrollItem.gameObject.SetActive( true );
@@ -397,7 +397,7 @@ public class Library_Ctrl : MonoBehaviour
             ScrollItem.Initialize( LIBRARY.MONSTER, iIndex );
      
             ScrollItem.transform.parent = m_Lib_Monster_Scroll_Grid.transform;
-            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.x, 0 );
+            ScrollItem.transform.localPosition = new Vector3( ScrollItem.transform.localPosition.x, ScrollItem.transform.localPosition.y, 0 );
             ScrollItem.transform.localScale = new Vector3( 1, 1, 1 );
 
             ScrollItem.gameObject.SetActive( true );

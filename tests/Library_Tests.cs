@@ -46,6 +46,12 @@ public class Library_Tests
         Assert.Equal( new[] { 5, 6, 4 }, new[] { c.m_Lib_Sword_Scroll_Grid, c.m_Lib_Jewel_Scroll_Grid, c.m_Lib_Monster_Scroll_Grid }.Select( o => o.transform.childCount ) );
         Assert.Equal( new[] { "Sword", "Jewel", "Monster" }, new[] { c.m_lbBtnSword.text, c.m_lbBtnJewel.text, c.m_lbBtnMonster.text } );
         Assert.DoesNotContain( true, Shown( c, c.m_Lib_Sword_ScrollItem ) );
+
+        // Rows keep the template's height
+        Library_ScrollItem[] arrTemplate = { c.m_Lib_Sword_ScrollItem, c.m_Lib_Jewel_ScrollItem, c.m_Lib_Monster_ScrollItem };
+        foreach( Library_ScrollItem item in arrTemplate ) item.transform.localPosition = new Vector3( 0, -60, 0 );
+        c.Initialize();
+        Assert.All( arrTemplate, item => Assert.Equal( -60, item.transform.parent.GetChild( item.transform.parent.childCount - 1 ).localPosition.y ) );
     }
 
     [Fact]
